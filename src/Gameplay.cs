@@ -1,0 +1,4 @@
+public class Gameplay
+{
+	public enum State { Racing, Paused }
+}

@@ -1,0 +1,4 @@
+public static class GameplayData
+{
+	public static Gameplay.State GameplayState;
+}
