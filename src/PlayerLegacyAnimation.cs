@@ -79,7 +79,7 @@ public class PlayerLegacyAnimation : PlayerAnimation
 
 	protected override void disableHit()
 	{
-		if (anim != null && !anim.IsPlaying ("Idle") && anim.IsPlaying ("Hit") && GameplayData.GameplayState == Gameplay.State.Racing) {
+		if (anim != null && !anim.IsPlaying ("Idle") && anim.IsPlaying ("Choque") && GameplayData.GameplayState == Gameplay.State.Racing) {
 			resetSlowMotion ();
 			currentAnim = "Idle";
 			anim.CrossFade (currentAnim);

@@ -68,6 +68,16 @@ public class PlayerLegacyAnimationTests
 	}
 
 	[Fact]
+	public void HitPlaysChoqueForItsLength()
+	{
+		send("enableHit", "Choque");
+		frames(89, "Choque");
+		frames(2, "Idle");
+		GameplayData.GameplayState = Gameplay.State.Paused;
+		send("enableHit", "Idle");
+	}
+
+	[Fact]
 	public void MissingClipKeepsWhatPlays()
 	{
 		player.anim = anim = new Animation();
