@@ -119,7 +119,7 @@ public class PlayerLegacyAnimation : PlayerAnimation
 
 	protected override void dead()
 	{
-		if (anim != null && anim["Dead"] && !anim.IsPlaying ("Muerte")) {
+		if (anim != null && anim["Muerte"] && !anim.IsPlaying ("Muerte")) {
 			resetSlowMotion();
 			currentAnim = "Muerte";
 			anim.CrossFade(currentAnim);

@@ -78,10 +78,20 @@ public class PlayerLegacyAnimationTests
 	}
 
 	[Fact]
+	public void DeadPlaysMuerteAlsoAfterTimeOut()
+	{
+		send("dead", "Muerte");
+		send("timeOut", "Timeout");
+		send("dead", "Muerte");
+		Assert.Equal(1.0f, anim["Timeout"].speed);
+	}
+
+	[Fact]
 	public void MissingClipKeepsWhatPlays()
 	{
 		player.anim = anim = new Animation();
 		anim.Play("Run");
 		send("timeOut", "Run");
+		send("dead", "Run");
 	}
 }
