@@ -100,6 +100,7 @@ public class PlayerLegacyAnimation : PlayerAnimation
 	{
 		if (anim != null && !anim.IsPlaying ("Idle") && anim.IsPlaying ("Run")) {
 			resetSlowMotion ();
+			anim [currentAnim].speed = 1.0f;
 			currentAnim = "Idle";
 			anim.CrossFade (currentAnim);
 		}

@@ -56,6 +56,7 @@ public class PlayerLegacyAnimationTests
 		send("resume", "Run");
 		Assert.Equal(2.0f, anim["Run"].speed);
 		send("disableTurbo", "Idle");
+		Assert.Equal(1.0f, anim["Run"].speed);
 	}
 
 	[Fact]
